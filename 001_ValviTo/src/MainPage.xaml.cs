@@ -88,7 +88,8 @@ namespace ValviTo
             {
                 // The new Source contains "Origem", so the navigation it starts does not match
                 // here again.
-                Webview.Source = s.Url + "?Origem=" + Plataforma + "&v=" + AppInfo.VersionString;
+                Webview.Source = s.Url + (s.Url.Contains("?") ? "&" : "?") + "Origem=" + Plataforma + "&v=" + AppInfo.VersionString;
+                s.Cancel = true;
             }
 
 

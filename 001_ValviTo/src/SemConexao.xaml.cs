@@ -13,15 +13,15 @@ namespace ValviTo
 
         private async void NavigateButton_OnClicked(object sender, EventArgs e)
         {
-            // Each tap pushes one more page onto the navigation stack, whether online or still
-            // offline.
+            // Online, each tap pushes the menu; still offline, a new page takes this one's place.
             if (CrossConnectivity.Current.IsConnected)
             {   
             await Navigation.PushAsync(new MainPage());
             }
             else
             {
-            await Navigation.PushAsync(new SemConexao());
+            Navigation.InsertPageBefore(new SemConexao(), this);
+            await Navigation.PopAsync();
             }
         }
     }

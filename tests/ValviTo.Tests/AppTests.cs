@@ -51,12 +51,12 @@ public class AppTests
     [Fact]
     public void StoreLinksGetThePlatformOnce()
     {
-        var lines = Run("https://app.meldania.example/lojas/7\nhttps://app.meldania.example/lojas/8?Origem=Android\n");
+        var lines = Run("https://app.meldania.example/lojas/7\nhttps://app.meldania.example/lojas/8?Origem=Android\nhttps://app.meldania.example/lojas/9?x=1\n");
         Assert.Equal(new[]
         {
-            "webview: https://app.meldania.example/lojas/7",
             "webview: https://app.meldania.example/lojas/7?Origem=Android&v=1.0",
-            "webview: https://app.meldania.example/lojas/8?Origem=Android"
+            "webview: https://app.meldania.example/lojas/8?Origem=Android",
+            "webview: https://app.meldania.example/lojas/9?x=1&Origem=Android&v=1.0"
         }, lines.Skip(3));
     }
 
