@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Xamarin.Forms;
 using Xunit;
 
 public class AppTests
@@ -65,5 +68,33 @@ public class AppTests
     {
         var lines = Run("https://galravikpizzaria.meldania.example/pedido\nback\nback\n");
         Assert.Equal(new[] { Menu, "back: handled", "back: handled" }, lines.Skip(4));
+    }
+
+    [DllImport("libc")]
+    static extern int unshare(int flags);
+
+    // Taps the retry button of a SemConexao held in a NavigationPage; returns that host.
+    static NavigationPage Retry()
+    {
+        Forms.Init(null, null);
+        var page = new ValviTo.SemConexao();
+        var host = new NavigationPage(page);
+        ((IButtonController)((StackLayout)page.Content).Children.OfType<Button>().Single()).SendClicked();
+        Assert.NotSame(page, host.CurrentPage);
+        return host;
+    }
+
+    [Fact]
+    public void RetryOpensTheMenuOnlineAndReplacesItselfOffline()
+    {
+        var online = Retry();
+        Assert.Equal(2, online.Navigation.NavigationStack.Count);
+        Assert.IsType<ValviTo.MainPage>(online.CurrentPage);
+        NavigationPage offline = null;
+        var thread = new Thread(() => { Assert.Equal(0, unshare(0x40000000)); offline = Retry(); });
+        thread.Start();
+        thread.Join();
+        Assert.Single(offline.Navigation.NavigationStack);
+        Assert.IsType<ValviTo.SemConexao>(offline.CurrentPage);
     }
 }
